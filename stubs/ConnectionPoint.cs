@@ -49,9 +49,8 @@ namespace Stubs
         private int m_NextCookie;
         private int m_RefCount;
 
-        public ConnectionPoint(Type sourceInterface)
+        public ConnectionPoint()
         {
-            SourceInterface = sourceInterface;
             // The native object is never freed, so a released pointer is never handed out again.
             m_Native = Marshal.AllocHGlobal(IntPtr.Size);
             Marshal.WriteIntPtr(m_Native, s_VTable);
@@ -61,8 +60,6 @@ namespace Stubs
             }
             Wrapper = Marshal.GetObjectForIUnknown(m_Native);
         }
-
-        public Type SourceInterface { get; }
 
         /// <summary>
         /// The runtime's wrapper, as FindConnectionPoint hands it out.

@@ -52,7 +52,7 @@ namespace Stubs
                         ConnectionPoint point;
                         if (!m_Points.TryGetValue(source, out point) || point.Released)
                         {
-                            point = new ConnectionPoint(source);
+                            point = new ConnectionPoint();
                             m_Points[source] = point;
                         }
                         ppCP = (IConnectionPoint)point.Wrapper;

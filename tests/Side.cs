@@ -25,16 +25,20 @@ namespace Tests
         public Side(Type events, params Type[] sourced)
         {
             Events = events;
-            Source = ((ComEventInterfaceAttribute)Attribute.GetCustomAttribute(events, typeof(ComEventInterfaceAttribute))).SourceInterface;
+            Source = EventInterface(events).SourceInterface;
             Host = new HostObject("host", sourced.Length == 0 ? new[] { Source } : sourced);
             Provider = Create(events, Host);
         }
 
         public static object Create(Type events, object hostObject)
         {
-            Type provider = ((ComEventInterfaceAttribute)Attribute.GetCustomAttribute(events, typeof(ComEventInterfaceAttribute))).EventProvider;
-            return Call(() => Activator.CreateInstance(provider, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-                null, new[] { hostObject }, null));
+            return Call(() => Activator.CreateInstance(EventInterface(events).EventProvider,
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { hostObject }, null));
+        }
+
+        private static ComEventInterfaceAttribute EventInterface(Type events)
+        {
+            return (ComEventInterfaceAttribute)Attribute.GetCustomAttribute(events, typeof(ComEventInterfaceAttribute));
         }
 
         private bool IsApp
