@@ -11,7 +11,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Lets managed handlers subscribe to the application's events through one COM connection
     /// point. Every added handler gets its own sink helper and its own Advise cookie, and all
     /// events share one helper list. The connection point is looked up on the first add and
-    /// released when the last helper of any event is removed.
+    /// released when the last helper of any event is removed, or when the provider is disposed.
     /// </summary>
     internal sealed class AppEvents_EventProvider : AppEvents_Event, IDisposable
     {
@@ -3572,12 +3572,30 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// Only suppresses finalization. It does not unadvise any helper or release the connection
-        /// point, so handlers stay connected until each one is removed through its event.
+        /// Unadvises every listed helper with its own cookie, then releases the connection point.
+        /// Both fields end up null, as after the last remove, so a later add connects again through
+        /// Init. A provider that holds no connection is left as it is.
         /// </summary>
         public void Dispose()
         {
-            // Nothing else is released here. Connections end only through the remove accessors.
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (AppEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
     }

@@ -141,9 +141,9 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(typeof(AppEvents_Event), true)]
-        [InlineData(typeof(DocEvents_Event), false)]
-        public void DisposeDisconnectsTheSheetProviderOnlyAndAddConnectsAgain(Type events, bool staysConnected)
+        [InlineData(typeof(AppEvents_Event))]
+        [InlineData(typeof(DocEvents_Event))]
+        public void DisposeDisconnectsEveryHandlerAndAddConnectsAgain(Type events)
         {
             Side side = new Side(events);
             side.Add(side.First, side.Handler(side.First, new Probe("a", m_Log)));
@@ -151,12 +151,12 @@ namespace Tests
 
             ((IDisposable)side.Provider).Dispose();
 
-            Assert.Equal(staysConnected, side.Connected);
-            Assert.Equal(staysConnected ? 2 : 0, side.Sinks);
+            Assert.False(side.Connected);
+            Assert.Equal(0, side.Sinks);
             side.Add(side.First, side.Handler(side.First, new Probe("c", m_Log)));
-            Assert.Equal(staysConnected ? 1 : 2, side.Host.Lookups);
+            Assert.Equal(2, side.Host.Lookups);
             side.Raise(side.First);
-            Assert.Equal(staysConnected ? new[] { "a", "c" } : new[] { "c" }, m_Log);
+            Assert.Equal(new[] { "c" }, m_Log);
         }
     }
 }
