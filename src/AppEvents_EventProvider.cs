@@ -106,7 +106,7 @@ namespace Microsoft.Office.Interop.Excel
             // matches, or nothing was ever added, nothing happens and nothing throws.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -118,9 +118,9 @@ namespace Microsoft.Office.Interop.Excel
                         // Read before RemoveAt. A count of 1 therefore means the matching helper
                         // is the last one in the list, whatever event it belongs to.
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             // Delegate.Equals compares target and method, so an equal delegate
                             // built separately still matches. The null check skips helpers that
                             // carry a different event, and a null value never matches.
@@ -128,7 +128,7 @@ namespace Microsoft.Office.Interop.Excel
                             {
                                 // Taken out of the list before Unadvise runs. If Unadvise throws,
                                 // the list no longer holds this helper.
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 // Disconnects only this helper's sink. Other handlers stay advised
                                 // on the same point.
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -192,7 +192,7 @@ namespace Microsoft.Office.Interop.Excel
             // is never removed here, even if it is the same delegate.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -200,12 +200,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetSelectionChangeDelegate != null) && helper.m_SheetSelectionChangeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 // The saved count covers helpers of all events. Removing the last
                                 // selection handler keeps the connection while any other handler
@@ -260,7 +260,7 @@ namespace Microsoft.Office.Interop.Excel
             // sinks are unadvised.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -268,12 +268,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetBeforeDoubleClickDelegate != null) && helper.m_SheetBeforeDoubleClickDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -325,7 +325,7 @@ namespace Microsoft.Office.Interop.Excel
             // changing the list or the point.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -333,12 +333,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetBeforeRightClickDelegate != null) && helper.m_SheetBeforeRightClickDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -390,7 +390,7 @@ namespace Microsoft.Office.Interop.Excel
             // for any event.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -398,12 +398,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetActivateDelegate != null) && helper.m_SheetActivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -455,7 +455,7 @@ namespace Microsoft.Office.Interop.Excel
             // container.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -463,12 +463,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetDeactivateDelegate != null) && helper.m_SheetDeactivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -519,7 +519,7 @@ namespace Microsoft.Office.Interop.Excel
             // method and target removes the earlier one.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -527,12 +527,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetCalculateDelegate != null) && helper.m_SheetCalculateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -584,7 +584,7 @@ namespace Microsoft.Office.Interop.Excel
             // until further removes.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -592,12 +592,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetChangeDelegate != null) && helper.m_SheetChangeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -649,7 +649,7 @@ namespace Microsoft.Office.Interop.Excel
             // cookies and stay connected.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -657,12 +657,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookOpenDelegate != null) && helper.m_WorkbookOpenDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -714,7 +714,7 @@ namespace Microsoft.Office.Interop.Excel
             // m_WorkbookActivateDelegate is set.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -722,12 +722,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookActivateDelegate != null) && helper.m_WorkbookActivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -779,7 +779,7 @@ namespace Microsoft.Office.Interop.Excel
             // next add of any event reconnects.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -787,12 +787,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookDeactivateDelegate != null) && helper.m_WorkbookDeactivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -844,7 +844,7 @@ namespace Microsoft.Office.Interop.Excel
             // reported.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -852,12 +852,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookBeforeCloseDelegate != null) && helper.m_WorkbookBeforeCloseDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -909,7 +909,7 @@ namespace Microsoft.Office.Interop.Excel
             // helpers that belong to other events.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -917,12 +917,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookBeforeSaveDelegate != null) && helper.m_WorkbookBeforeSaveDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -974,7 +974,7 @@ namespace Microsoft.Office.Interop.Excel
             // indexed with a stale count.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -982,12 +982,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookBeforePrintDelegate != null) && helper.m_WorkbookBeforePrintDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1038,7 +1038,7 @@ namespace Microsoft.Office.Interop.Excel
             // releases it.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1046,12 +1046,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookNewSheetDelegate != null) && helper.m_WorkbookNewSheetDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1102,7 +1102,7 @@ namespace Microsoft.Office.Interop.Excel
             // An unknown delegate leaves every helper and cookie in place.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1110,12 +1110,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookAddinInstallDelegate != null) && helper.m_WorkbookAddinInstallDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1166,7 +1166,7 @@ namespace Microsoft.Office.Interop.Excel
             // removal attempt.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1174,12 +1174,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookAddinUninstallDelegate != null) && helper.m_WorkbookAddinUninstallDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1230,7 +1230,7 @@ namespace Microsoft.Office.Interop.Excel
             // helper per call.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1238,12 +1238,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WindowResizeDelegate != null) && helper.m_WindowResizeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1294,7 +1294,7 @@ namespace Microsoft.Office.Interop.Excel
             // go back to null.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1302,12 +1302,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WindowActivateDelegate != null) && helper.m_WindowActivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1358,7 +1358,7 @@ namespace Microsoft.Office.Interop.Excel
             // for null.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1366,12 +1366,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WindowDeactivateDelegate != null) && helper.m_WindowDeactivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1421,7 +1421,7 @@ namespace Microsoft.Office.Interop.Excel
             // Removes the earliest matching helper. Adds and removes pair up one for one.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1429,12 +1429,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetFollowHyperlinkDelegate != null) && helper.m_SheetFollowHyperlinkDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1485,7 +1485,7 @@ namespace Microsoft.Office.Interop.Excel
             // added through another event.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1493,12 +1493,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetPivotTableUpdateDelegate != null) && helper.m_SheetPivotTableUpdateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1548,7 +1548,7 @@ namespace Microsoft.Office.Interop.Excel
             // Unadvise uses this helper's own cookie. Cookies are never shared between helpers.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1556,12 +1556,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookPivotTableCloseConnectionDelegate != null) && helper.m_WorkbookPivotTableCloseConnectionDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1612,7 +1612,7 @@ namespace Microsoft.Office.Interop.Excel
             // block.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1620,12 +1620,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookPivotTableOpenConnectionDelegate != null) && helper.m_WorkbookPivotTableOpenConnectionDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1677,7 +1677,7 @@ namespace Microsoft.Office.Interop.Excel
             // give count 3, 2 and then 1, so only the third removal tears down.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1685,12 +1685,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookSyncDelegate != null) && helper.m_WorkbookSyncDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1741,7 +1741,7 @@ namespace Microsoft.Office.Interop.Excel
             // other events stay put.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1749,12 +1749,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookBeforeXmlImportDelegate != null) && helper.m_WorkbookBeforeXmlImportDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1806,7 +1806,7 @@ namespace Microsoft.Office.Interop.Excel
             // them.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1814,12 +1814,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookAfterXmlImportDelegate != null) && helper.m_WorkbookAfterXmlImportDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1870,7 +1870,7 @@ namespace Microsoft.Office.Interop.Excel
             // unqueried.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1878,12 +1878,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookBeforeXmlExportDelegate != null) && helper.m_WorkbookBeforeXmlExportDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1933,7 +1933,7 @@ namespace Microsoft.Office.Interop.Excel
             // Takes the helper out of the list first, then unadvises it with its stored cookie.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -1941,12 +1941,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookAfterXmlExportDelegate != null) && helper.m_WorkbookAfterXmlExportDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -1998,7 +1998,7 @@ namespace Microsoft.Office.Interop.Excel
             // the release.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2006,12 +2006,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookRowsetCompleteDelegate != null) && helper.m_WorkbookRowsetCompleteDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2061,7 +2061,7 @@ namespace Microsoft.Office.Interop.Excel
             // Equality via Delegate.Equals on m_AfterCalculateDelegate, and the first match wins.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2069,12 +2069,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_AfterCalculateDelegate != null) && helper.m_AfterCalculateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2125,7 +2125,7 @@ namespace Microsoft.Office.Interop.Excel
             // An unmatched delegate is ignored. No exception signals that nothing was removed.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2133,12 +2133,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetPivotTableAfterValueChangeDelegate != null) && helper.m_SheetPivotTableAfterValueChangeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2189,7 +2189,7 @@ namespace Microsoft.Office.Interop.Excel
             // stale.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2197,12 +2197,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetPivotTableBeforeAllocateChangesDelegate != null) && helper.m_SheetPivotTableBeforeAllocateChangesDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2253,7 +2253,7 @@ namespace Microsoft.Office.Interop.Excel
             // released.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2261,12 +2261,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetPivotTableBeforeCommitChangesDelegate != null) && helper.m_SheetPivotTableBeforeCommitChangesDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2317,7 +2317,7 @@ namespace Microsoft.Office.Interop.Excel
             // skipped by the null check.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2325,12 +2325,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetPivotTableBeforeDiscardChangesDelegate != null) && helper.m_SheetPivotTableBeforeDiscardChangesDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2380,7 +2380,7 @@ namespace Microsoft.Office.Interop.Excel
             // Removing before any add, or after full teardown, finds a null list and does nothing.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2388,12 +2388,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_ProtectedViewWindowOpenDelegate != null) && helper.m_ProtectedViewWindowOpenDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2444,7 +2444,7 @@ namespace Microsoft.Office.Interop.Excel
             // Unadvises just this helper. The shared point stays while others remain.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2452,12 +2452,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_ProtectedViewWindowBeforeEditDelegate != null) && helper.m_ProtectedViewWindowBeforeEditDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2508,7 +2508,7 @@ namespace Microsoft.Office.Interop.Excel
             // Duplicates are removed one per call, first listed first.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2516,12 +2516,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_ProtectedViewWindowBeforeCloseDelegate != null) && helper.m_ProtectedViewWindowBeforeCloseDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2573,7 +2573,7 @@ namespace Microsoft.Office.Interop.Excel
             // removes it.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2581,12 +2581,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_ProtectedViewWindowResizeDelegate != null) && helper.m_ProtectedViewWindowResizeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2638,7 +2638,7 @@ namespace Microsoft.Office.Interop.Excel
             // calls Init again.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2646,12 +2646,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_ProtectedViewWindowActivateDelegate != null) && helper.m_ProtectedViewWindowActivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2702,7 +2702,7 @@ namespace Microsoft.Office.Interop.Excel
             // unchanged.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2710,12 +2710,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_ProtectedViewWindowDeactivateDelegate != null) && helper.m_ProtectedViewWindowDeactivateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2765,7 +2765,7 @@ namespace Microsoft.Office.Interop.Excel
             // The helper is taken out of the list before its cookie is unadvised.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2773,12 +2773,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookAfterSaveDelegate != null) && helper.m_WorkbookAfterSaveDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2829,7 +2829,7 @@ namespace Microsoft.Office.Interop.Excel
             // m_WorkbookNewChartDelegate set.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2837,12 +2837,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookNewChartDelegate != null) && helper.m_WorkbookNewChartDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2893,7 +2893,7 @@ namespace Microsoft.Office.Interop.Excel
             // Removes the first equal delegate only, and breaks because the list has shrunk.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2901,12 +2901,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetLensGalleryRenderCompleteDelegate != null) && helper.m_SheetLensGalleryRenderCompleteDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -2957,7 +2957,7 @@ namespace Microsoft.Office.Interop.Excel
             // The teardown test counts helpers of every event, not just table-update ones.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -2965,12 +2965,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetTableUpdateDelegate != null) && helper.m_SheetTableUpdateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3020,7 +3020,7 @@ namespace Microsoft.Office.Interop.Excel
             // A missing match is silent, and the finally block still releases the lock.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3028,12 +3028,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookModelChangeDelegate != null) && helper.m_WorkbookModelChangeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3083,7 +3083,7 @@ namespace Microsoft.Office.Interop.Excel
             // Unadvise uses this helper's own cookie and leaves other sinks connected.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3091,12 +3091,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_SheetBeforeDeleteDelegate != null) && helper.m_SheetBeforeDeleteDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3146,7 +3146,7 @@ namespace Microsoft.Office.Interop.Excel
             // Release of the point happens only when this was the last listed helper.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3154,12 +3154,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookBeforeRemoteChangeDelegate != null) && helper.m_WorkbookBeforeRemoteChangeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3210,7 +3210,7 @@ namespace Microsoft.Office.Interop.Excel
             // compared.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3218,12 +3218,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_WorkbookAfterRemoteChangeDelegate != null) && helper.m_WorkbookAfterRemoteChangeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3273,7 +3273,7 @@ namespace Microsoft.Office.Interop.Excel
             // Removing when nothing is connected finds a null list and returns.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3281,12 +3281,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_RemoteSheetChangeDelegate != null) && helper.m_RemoteSheetChangeDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3336,7 +3336,7 @@ namespace Microsoft.Office.Interop.Excel
             // One remove undoes one add. Repeat it for each duplicate.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3344,12 +3344,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_RemoteWorkbookNewSheetDelegate != null) && helper.m_RemoteWorkbookNewSheetDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3399,7 +3399,7 @@ namespace Microsoft.Office.Interop.Excel
             // Tears down only when the saved count shows this helper was the last one listed.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3407,12 +3407,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_RemoteWorkbookNewChartDelegate != null) && helper.m_RemoteWorkbookNewChartDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3462,7 +3462,7 @@ namespace Microsoft.Office.Interop.Excel
             // The helper is out of the list before Unadvise runs with its cookie.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3470,12 +3470,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_RemoteSheetBeforeDeleteDelegate != null) && helper.m_RemoteSheetBeforeDeleteDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -3526,7 +3526,7 @@ namespace Microsoft.Office.Interop.Excel
             // add reconnects through Init.
             remove
             {
-                int num;
+                int index;
                 Monitor.Enter(this);
                 try
                 {
@@ -3534,12 +3534,12 @@ namespace Microsoft.Office.Interop.Excel
                     if (this.m_aEventSinkHelpers != null)
                     {
                         int count = this.m_aEventSinkHelpers.Count;
-                        for (num = 0; num < count; num++)
+                        for (index = 0; index < count; index++)
                         {
-                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+                            helper = (AppEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             if ((helper.m_RemoteSheetPivotTableUpdateDelegate != null) && helper.m_RemoteSheetPivotTableUpdateDelegate.Equals(value))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num);
+                                this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
