@@ -45,7 +45,7 @@ namespace Microsoft.Office.Interop.Excel
             // connection point for this ID, into an exception. In that case m_ConnectionPoint
             // stays null and no list is created, so the next add retries the lookup.
             m_ConnectionPointContainer.FindConnectionPoint(ref riid, out oConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)oConnectionPoint;
+            m_ConnectionPoint = oConnectionPoint;
             // Init runs only while m_ConnectionPoint is null, and every path that nulls it also
             // nulls the list. A fresh list here therefore never discards live helpers.
             m_aEventSinkHelpers = new ArrayList();
