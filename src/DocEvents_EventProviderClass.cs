@@ -6,7 +6,7 @@ namespace Microsoft.Office.Interop.Excel
 	using System.Collections;
 
 	/// <summary>
-    /// Implementation for _DocEvents event sink helper.
+    /// Implementation for the DocEvents event provider.
     /// </summary>
 	internal sealed partial class DocEvents_EventProvider : DocEvents_Event , IDisposable
 	{
